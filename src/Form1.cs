@@ -17,6 +17,7 @@ namespace WirelessRpt
     using NPOI.HSSF.UserModel;
     using NPOI.SS.UserModel;
     using NPOI.XSSF.UserModel;
+    using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 
     public class Form1 : Form
     {
@@ -2051,7 +2052,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                         // 255 characters.
                         for (int num13 = 0; num13 < 9; num13++)
                         {
-                            int columnWidth = sheet2.GetColumnWidth(num13) / 0x100;
+                            int columnWidth = (int)sheet2.GetColumnWidth(num13) / 0x100;
                             // Rows are created without gaps up to LastRowNum, so GetRow finds each
                             // index.
                             for (int num14 = 1; num14 <= sheet2.LastRowNum; num14++)
