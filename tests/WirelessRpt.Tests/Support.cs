@@ -20,6 +20,8 @@ namespace WirelessRpt.Tests
         {
             SQLiteConnection.ClearAllPools();
             File.Delete(FilePath);
+            Exec(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZCLOGDAQDB.sql")));
+            Exec("insert into SystemPara (CompName) values ('Test Company')");
         }
 
         public static void Project(int id, string name, string date, int axisNum, string pressUnit = "kPa", int tempLen = 1, int humiLen = 1, int pressLen = 2)
