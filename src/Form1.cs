@@ -519,8 +519,8 @@ namespace WirelessRpt
         private void DrawLines()
         {
             // In two-axis mode the right caption is pressure when any selected logger is of type
-            // ZC02TPS, in bar if PressUnit is "bar" and kPa otherwise. In every other case it is
-            // humidity.
+            // ZC02TPS or ZC01TPS, in bar if PressUnit is "bar" and kPa otherwise. In every other
+            // case it is humidity.
             if (this.projectInfo.RptAxisNum == 2)
             {
                 bool flag = false;
@@ -529,7 +529,7 @@ namespace WirelessRpt
                 {
                     string str4 = str3.Split(new char[] { ' ' })[0];
                     string str5 = str3.Split(new char[] { ' ' })[1];
-                    if (str4 == "ZC02TPS")
+                    if ((str4 == "ZC02TPS") || (str4 == "ZC01TPS"))
                     {
                         flag = true;
                     }
@@ -1039,7 +1039,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 {
                     string str4 = str3.Split(new char[] { ' ' })[0];
                     string str5 = str3.Split(new char[] { ' ' })[1];
-                    if (str4 == "ZC02TPS")
+                    if ((str4 == "ZC02TPS") || (str4 == "ZC01TPS"))
                     {
                         flag = true;
                     }

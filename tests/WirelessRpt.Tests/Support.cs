@@ -3,6 +3,7 @@ namespace WirelessRpt.Tests
     using System;
     using System.Collections.Generic;
     using System.Data.SQLite;
+    using System.Drawing;
     using System.IO;
     using System.Linq;
     using System.Reflection;
@@ -143,6 +144,15 @@ namespace WirelessRpt.Tests
         {
             MethodInfo method = typeof(Control).GetMethod("On" + what, BindingFlags.NonPublic | BindingFlags.Instance);
             this.Run(null, () => method.Invoke(this.Chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) }));
+        }
+
+        /// <summary>
+        /// Clicks the legend entry of the series with this index.
+        /// </summary>
+        public void ClickLegend(int series)
+        {
+            Rectangle entry = ((List<Rectangle>)typeof(TChart).GetMethod("LegendItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this.Chart, null))[series];
+            this.Mouse("MouseDown", entry.X + 5, entry.Y + 5);
         }
 
         public void Dispose()
