@@ -155,7 +155,7 @@ namespace Steema.TeeChart
             {
                 CursorTool cursor = tool as CursorTool;
                 PointF at = cursor == null ? PointF.Empty : new PointF(bottomX(cursor.XValue), leftY(cursor.YValue));
-                if (cursor != null && cursor.Active && plot.Contains(Point.Round(at)))
+                if (cursor != null && cursor.Active && ((RectangleF)plot).Contains(at))
                 {
                     using (Pen pen = cursor.Pen.Create(Color.Black))
                     {
