@@ -667,8 +667,6 @@ namespace WirelessRpt
             SQLiteConnection connection = new SQLiteConnection(str);
             Dictionary<string, List<string>> dictionary = new Dictionary<string, List<string>>();
             Dictionary<string, List<string>> dictionary2 = new Dictionary<string, List<string>>();
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
             int currSeleProjID = this.projectInfo.currSeleProjID;
             string item = null;
             foreach (string str4 in this.projectInfo.currSelectLoggers)
@@ -704,6 +702,8 @@ namespace WirelessRpt
                 // Columns are read by position from select *, so they depend on the Logger table's
                 // column order.
                 this.projectInfo.loggerInfo.Add(new LoggerInfo { LoggerType = table.Rows[0][0].ToString(), LoggerSerial = table.Rows[0][1].ToString(), CollStartTime = table.Rows[0][3].ToString(), CollEndTime = table.Rows[0][4].ToString(), CollInterval = this.projectInfo.collInterval, CalibDate = table.Rows[0][5].ToString(), SubProbeNum = int.Parse(table.Rows[0][7].ToString()) });
+                List<string> list = new List<string>();
+                List<string> list2 = new List<string>();
                 for (int i = 0; i < num2; i++)
                 {
                     string str6 = "SubProbeName";
@@ -799,6 +799,8 @@ namespace WirelessRpt
                 TreeNode nodeAt = this.treeView1.GetNodeAt(this.pi);
                 if (nodeAt != null)
                 {
+                    // View and Delete act on the right-clicked node, so it becomes the selected one.
+                    this.treeView1.SelectedNode = nodeAt;
                     // Mouse coordinates are relative to the tree, so the tree's offset is added
                     // before converting to screen coordinates.
                     Point point = base.PointToScreen(new Point(e.X + view.Left, e.Y + view.Top));

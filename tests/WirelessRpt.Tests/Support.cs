@@ -125,6 +125,17 @@ namespace WirelessRpt.Tests
         }
 
         /// <summary>
+        /// Right-clicks a node as the mouse does, which opens the tree's context menu.
+        /// </summary>
+        public void RightClick(TreeNode node)
+        {
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 5, node.Bounds.Y + 5, 0);
+            this.Call("treeView1_MouseDown", this.Tree, click);
+            this.Call("treeView1_MouseUp", this.Tree, click);
+            this.Get<ContextMenuStrip>("contexMenuStrip").Close();
+        }
+
+        /// <summary>
         /// Clicks an item of the tree's context menu, by its text.
         /// </summary>
         public void Menu(string item)

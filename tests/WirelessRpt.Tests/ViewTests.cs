@@ -47,6 +47,28 @@ namespace WirelessRpt.Tests
                 Assert.Equal("%RH", window.Get<Label>("label17").Text);
                 Assert.True(window.Get<Button>("button1").Enabled);
                 Assert.Empty(window.Messages);
+                ProjInfo info = window.Get<ProjInfo>("projectInfo");
+                Assert.Equal(new[] { "T" }, info.SerialAndSubProbeName["T1"]);
+                Assert.Equal(new[] { "℃", "x" }, info.SerialAndSubProbeUnit["H1"]);
+            }
+        }
+
+        [Fact]
+        public void TheRightClickMenuActsOnTheNodeUnderTheMouse()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                window.Query();
+                TreeNode store = window.Tree.Nodes[2];
+                window.Check(store);
+                // Ticking a box selects no node; the menu must still find the one clicked.
+                window.Tree.SelectedNode = null;
+                window.RightClick(window.Tree.Nodes[1]);
+                window.Menu("查看(View)");
+                window.RightClick(store);
+                window.Menu("查看(View)");
+                Assert.Equal(new[] { "The project name currently selected by right-clicking does not match the project name obtained through the check box！" }, window.Messages);
+                Assert.Equal("10/12/2026 Store", window.Chart.Header.Text);
             }
         }
 
