@@ -1596,6 +1596,15 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                         this.Ds.DataAnalysisTable.Rows[num2][8] = (num20 - (num22 / table2.Rows.Count)).ToString("0.00");
                         this.Ds.DataAnalysisTable.Rows[num2][9] = ((num22 / table2.Rows.Count) - num21).ToString("0.00");
                     }
+                    else if (this.projectInfo.humiLen == 3)
+                    {
+                        this.Ds.DataAnalysisTable.Rows[num2][2] = num21.ToString("0.000");
+                        this.Ds.DataAnalysisTable.Rows[num2][4] = num20.ToString("0.000");
+                        this.Ds.DataAnalysisTable.Rows[num2][6] = (num22 / table2.Rows.Count).ToString("0.000");
+                        this.Ds.DataAnalysisTable.Rows[num2][7] = (num20 - num21).ToString("0.000");
+                        this.Ds.DataAnalysisTable.Rows[num2][8] = (num20 - (num22 / table2.Rows.Count)).ToString("0.000");
+                        this.Ds.DataAnalysisTable.Rows[num2][9] = ((num22 / table2.Rows.Count) - num21).ToString("0.000");
+                    }
                 }
                 else if (loggerChaneling == "P")
                 {
@@ -1725,6 +1734,13 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = num13.ToString("0.00");
                 this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = num14.ToString("0.00");
             }
+            else if (this.projectInfo.humiLen == 3)
+            {
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = num11.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = num10.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = num13.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = num14.ToString("0.000");
+            }
             // Pressure figures are stored under these names as follows. TempFluctuationFlag is the
             // serial at the minimum and TempCenterLoggerSerial its time. TempGaugeNum is the
             // serial at the maximum and TempFMaxValue its time. Below, TempFMinValue is the
@@ -1763,6 +1779,13 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = num17.ToString("0.000");
                 this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = num18.ToString("0.000");
             }                       
+            else if (this.projectInfo.pressLen == 4)
+            {
+                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = num16.ToString("0.0000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = num15.ToString("0.0000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = num17.ToString("0.0000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = num18.ToString("0.0000");
+            }
             this.Ds.AllParamTable.Rows[0]["PressUnit"] = this.projectInfo.currProjPreUnit;
 
 
@@ -1775,10 +1798,9 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             // project. Axis values are OLE Automation dates.
             this.projectInfo.dataAnalysisRangeStart = DateTime.FromOADate(this.tChart1.Axes.Bottom.Minimum);
             this.projectInfo.dataAnalysisRangeEnd = DateTime.FromOADate(this.tChart1.Axes.Bottom.Maximum);
-            // This compares the formatted strings, not the DateTime values. It matches time order
-            // only where the culture's date format sorts chronologically. Equal bounds are
-            // rejected.
-            if (string.Compare(this.projectInfo.dataAnalysisRangeStart.ToString(), this.projectInfo.dataAnalysisRangeEnd.ToString()) >= 0)
+            // The times themselves are compared, whatever the culture's date text. Equal bounds
+            // are rejected.
+            if (this.projectInfo.dataAnalysisRangeStart >= this.projectInfo.dataAnalysisRangeEnd)
             {
                 MessageBox.Show("Wrong settings of the start time and end time！");
             }

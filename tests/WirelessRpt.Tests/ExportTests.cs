@@ -2,9 +2,11 @@ namespace WirelessRpt.Tests
 {
     using System;
     using System.Drawing;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Reflection;
+    using System.Threading;
     using System.Windows.Forms;
     using NPOI.SS.UserModel;
     using Steema.TeeChart;
@@ -25,6 +27,9 @@ namespace WirelessRpt.Tests
             Db.Logger(1, "ZC02THS", "H1", Start, new[] { 19.0, 23.0, 22.0, 22.0 }, new[] { 55, 60.5, 58, 50.5 });
             Db.Project(2, "Autoclave", "2026-11-03 09:30:00", 2, "kPa", 0, 1, 3);
             Db.Logger(2, "ZC02TPS", "P1", Start, new double[] { 120, 122, 121 }, new[] { 2.0, 2.2, 2.1 });
+            Db.Project(3, "Chamber", "2026-09-01 08:00:00", 2, "kPa", 1, 3, 4);
+            Db.Logger(3, "ZC02THS", "H3", Start, new double[] { 20, 21 }, new double[] { 50, 51 });
+            Db.Logger(3, "ZC02TPS", "P3", Start, new double[] { 20, 21 }, new[] { 2.0, 2.5 });
         }
 
         public void Dispose()
@@ -68,6 +73,40 @@ namespace WirelessRpt.Tests
                 Assert.Equal("Pressure Data Statistic", Row(statistics, 9)[0]);
                 Assert.Equal(new[] { "P1", "2.000", "10/12/2026 08:00:00", "P1", "2.200", "10/12/2026 08:01:00", "2.100", "0.200" }, Row(statistics, 11));
                 Assert.Equal(new[] { "10/12/2026 08:02:00", "121", "2.100" }, Row(statistics.Workbook.GetSheet("Collect Data"), 4));
+            }
+        }
+
+        [Fact]
+        public void HumidityWithThreeDecimalsAndPressureWithFourGetTheirStatistics()
+        {
+            using (MainWindow window = View(2))
+            {
+                ISheet statistics = this.Export(window, "Chamber.xlsx").GetSheet("Statistical Data");
+                Assert.Equal(new[] { "H3-H", "50.000", "10/12/2026 08:00:00", "51.000", "10/12/2026 08:01:00", "50.500", "1.000", "0.500", "0.500" }, Row(statistics, 3));
+                Assert.Equal(new[] { "H3", "50.000", "10/12/2026 08:00:00", "H3", "51.000", "10/12/2026 08:01:00", "50.500", "1.000" }, Row(statistics, 13));
+                Assert.Equal(new[] { "P3", "2.0000", "10/12/2026 08:00:00", "P3", "2.5000", "10/12/2026 08:01:00", "2.2500", "0.5000" }, Row(statistics, 17));
+            }
+        }
+
+        [Fact]
+        public void TheRangeIsCheckedByTimeInACultureWhoseDateTextDoesNotSortByTime()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                // In en-US "9/30/2026 11:59:00 PM" sorts after "10/1/2026 12:01:00 AM".
+                Db.Project(4, "Night", "2025-12-15 08:00:00", 1);
+                Db.Logger(4, "ZC02TS", "N1", new DateTime(2026, 9, 30, 23, 59, 0), new double[] { 5, 6, 7 });
+                using (MainWindow window = View(3))
+                {
+                    window.Click("button1_Click");
+                    Assert.Empty(window.Messages);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
