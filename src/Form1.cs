@@ -206,6 +206,7 @@ namespace WirelessRpt
             adapter.SelectCommand.Parameters.AddWithValue("@ProjName", projName);
             DataTable table = new DataTable();
             adapter.Fill(table);
+            connection.Close();
             if (table.Rows.Count <= 0)
             {
                 MessageBox.Show("未查到此项目信息！");
@@ -679,7 +680,7 @@ namespace WirelessRpt
                 {
                     this.currTLoggerNum++;
                 }
-                else if ((str3 == "ZC02TPS") || (str3 == "ZC01PTS"))
+                else if ((str3 == "ZC02TPS") || (str3 == "ZC01TPS"))
                 {
                     this.currTPLoggerNum++;
                 }
@@ -930,6 +931,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             // With no match the tree, already cleared above, stays empty.
             if (dataTable.Rows.Count <= 0)
             {
+                connection.Close();
                 MessageBox.Show("No information of this project found!");
                 return false;
             }
@@ -953,6 +955,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                     child.Nodes.Add(node2);
                 }
             }
+            connection.Close();
             return true;
         }
 
@@ -1104,7 +1107,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
         {
             // Zooming hides the annotations. Undoing the zoom shows the horizontal ones again but
             // leaves the vertical ones hidden.
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 6; i++)
             {
                 if (this.XVertical_annotations[i] != null)
                 {
@@ -1129,7 +1132,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
 
         private void tChart_UndoneZoom(object sender, EventArgs e)
         {
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 6; i++)
             {
                 if (this.XVertical_annotations[i] != null)
                 {
