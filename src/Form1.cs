@@ -529,13 +529,11 @@ namespace WirelessRpt
                 foreach (string str3 in this.projectInfo.currSelectLoggers)
                 {
                     string str4 = str3.Split(new char[] { ' ' })[0];
-                    string str5 = str3.Split(new char[] { ' ' })[1];
                     if ((str4 == "ZC02TPS") || (str4 == "ZC01TPS"))
                     {
                         flag = true;
                     }
                 }
-                text = this.projectInfo.RptRightAxisName;
                 if (flag)
                 {
                     if (this.projectInfo.currProjPreUnit == "bar")
@@ -673,7 +671,6 @@ namespace WirelessRpt
             foreach (string str4 in this.projectInfo.currSelectLoggers)
             {
                 string str5;
-                int length = str4.IndexOf(" ");
                 string str3 = str4.Split(new char[] { ' ' })[0];
                 str5 = str4.Split(new char[] { ' ' })[1];
                 if ((str3 == "ZC02TS") || (str3 == "ZC01TS"))
@@ -818,7 +815,6 @@ namespace WirelessRpt
         {
             this.iCurrentHorizontalIndex = 0;
             this.iCurrentVerticalIndex = 0;
-            TreeNode nodeAt = this.treeView1.GetNodeAt(this.pi);
             this.SelectProject(sender, e);
         }
 
@@ -1039,17 +1035,14 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 this.rightRangeStart.Text = this.tChart1.Axes.Right.MinYValue.ToString();
                 this.rightRangeEnd.Text = this.tChart1.Axes.Right.MaxYValue.ToString();
                 bool flag = false;
-                string text;
                 foreach (string str3 in this.projectInfo.currSelectLoggers)
                 {
                     string str4 = str3.Split(new char[] { ' ' })[0];
-                    string str5 = str3.Split(new char[] { ' ' })[1];
                     if ((str4 == "ZC02TPS") || (str4 == "ZC01TPS"))
                     {
                         flag = true;
                     }
                 }
-                text = this.projectInfo.RptRightAxisName;
                 if (flag)
                 {
                     if (this.projectInfo.currProjPreUnit == "bar")
@@ -1250,7 +1243,6 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             {
                 // Each entry is "type-serial-channel" as built by button1_Click and is split on
                 // '-'. Neither the logger type nor the serial may therefore contain a hyphen.
-                string loggerName = strChanel.Split(new char[] { '-' })[0];
                 string loggerSerial = strChanel.Split(new char[] { '-' })[1];
  
                 // The range bounds are spliced in as text and compared with CollTime as text.
@@ -1303,8 +1295,6 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             string str4 = "";
             string str5 = "";
             string str6 = "";
-            string str7 = "";
-            string str8 = "";
             float num10 = -1000f;
             float num11 = 10000f;
             float num12 = 0f;
@@ -1314,8 +1304,6 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             string str10 = "";
             string str11 = "";
             string str12 = "";
-            string str13 = "";
-            string str14 = "";
             float num15 = -1000f;
             float num16 = 10000f;
             float num17 = 0f;
@@ -1325,11 +1313,8 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             string str16 = "";
             string str17 = "";
             string str18 = "";
-            string str19 = "";
-            string str20 = "";
             foreach (string str21 in this.projectInfo.currSelectLoggerChanel)
             {
-                string loggerName = str21.Split(new char[] { '-' })[0];
                 string loggerSerial = str21.Split(new char[] { '-' })[1];
                 string loggerChaneling = str21.Split(new char[] { '-' })[2];
                 if (loggerChaneling == "T")
@@ -1390,13 +1375,11 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                         {
                             num21 = num24;
                             str23 = table2.Rows[j][0].ToString();
-                            str7 = loggerSerial;
                         }
                         if (num20 < num24)
                         {
                             num20 = num24;
                             str22 = table2.Rows[j][0].ToString();
-                            str8 = loggerSerial;
                         }
                         // num21 and num20 already hold this channel's running extremes, so
                         // comparing them with the all-channel temperature extremes gives the same
@@ -1443,13 +1426,11 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                         {
                             num21 = num25;
                             str23 = table2.Rows[k][0].ToString();
-                            str7 = loggerSerial;
                         }
                         if (num20 < num25)
                         {
                             num20 = num25;
                             str22 = table2.Rows[k][0].ToString();
-                            str8 = loggerSerial;
                         }
                         if (num11 > num21)
                         {
@@ -1497,13 +1478,11 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                         {
                             num21 = num26;
                             str23 = table2.Rows[m][0].ToString();
-                            str7 = loggerSerial;
                         }
                         if (num20 < num26)
                         {
                             num20 = num26;
                             str22 = table2.Rows[m][0].ToString();
-                            str8 = loggerSerial;
                         }
                         if (num16 > num21)
                         {
@@ -1658,7 +1637,6 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                     }
                 }
 
-                num22 = 0f;
                 num2++;
             }
             // These are reading-weighted averages over all channels of one kind. For example, 2
@@ -1819,14 +1797,12 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 {
                     string str2;
                     string str3;
-                    int length = str.IndexOf(" ");
                     str2 = str.Split(new char[] { ' ' })[0];
                     str3 = str.Split(new char[] { ' ' })[1];
                     int num2 = this.tChart1.Series.Count;
                     for (int i = 0; i < num2; i++)
                     {
                         int index = this.tChart1.Series[i].Title.IndexOf("-");
-                        int num5 = this.tChart1.Series[i].Title.Length;
                         // Substring with IndexOf throws if a title has no hyphen; every title set
                         // in DrawLines has one. The prefix must equal the serial exactly.
                         if ((str3 == this.tChart1.Series[i].Title.Substring(0, index)) && this.tChart1.Series[i].Active)
@@ -2124,10 +2100,6 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                     {
                         MessageBox.Show(exception.Message, "Tips", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    finally
-                    {
-                        
-                    }
                 }
                 
             }
@@ -2147,14 +2119,12 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             {
                 string str3;
                 string str4;
-                int length = str2.IndexOf(" ");
                 str3 = str2.Split(new char[] { ' ' })[0];
                 str4 = str2.Split(new char[] { ' ' })[1];
                 int num2 = this.tChart1.Series.Count;
                 for (int i = 0; i < num2; i++)
                 {
                     int index = this.tChart1.Series[i].Title.IndexOf("-");
-                    int num5 = this.tChart1.Series[i].Title.Length;
                     if ((str4 == this.tChart1.Series[i].Title.Substring(0, index)) && this.tChart1.Series[i].Active)
                     {
                         this.projectInfo.currSelectLoggerChanel.Add(str3 + "-" + this.tChart1.Series[i].Title);
@@ -2163,8 +2133,6 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             }
             foreach (string str5 in this.projectInfo.currSelectLoggerChanel)
             {
-                string loggerName = str5.Split(new char[] { '-' })[0];
-                string loggerSerial = str5.Split(new char[] { '-' })[1];
                 string loggerChaneling = str5.Split(new char[] { '-' })[2];
                 if (loggerChaneling == "P")
                 {
