@@ -1286,33 +1286,33 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
 
             int num2 = 0;
             int num3 = 2;
-            float num4 = -1000f;
-            float num6 = 10000f;
-            float num7 = 0f;
-            float num8 = 0f;
-            float num9 = 0f;
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            float num10 = -1000f;
-            float num11 = 10000f;
-            float num12 = 0f;
-            float num13 = 0f;
-            float num14 = 0f;
-            string str9 = "";
-            string str10 = "";
-            string str11 = "";
-            string str12 = "";
-            float num15 = -1000f;
-            float num16 = 10000f;
-            float num17 = 0f;
-            float num18 = 0f;
-            float num19 = 0f;
-            string str15 = "";
-            string str16 = "";
-            string str17 = "";
-            string str18 = "";
+            float tempMax = -1000f;
+            float tempMin = 10000f;
+            float tempAvg = 0f;
+            float tempRange = 0f;
+            float tempSum = 0f;
+            string tempMaxTime = "";
+            string tempMinTime = "";
+            string tempMaxSerial = "";
+            string tempMinSerial = "";
+            float humiMax = -1000f;
+            float humiMin = 10000f;
+            float humiSum = 0f;
+            float humiAvg = 0f;
+            float humiRange = 0f;
+            string humiMaxTime = "";
+            string humiMinTime = "";
+            string humiMaxSerial = "";
+            string humiMinSerial = "";
+            float pressMax = -1000f;
+            float pressMin = 10000f;
+            float pressAvg = 0f;
+            float pressRange = 0f;
+            float pressSum = 0f;
+            string pressMaxTime = "";
+            string pressMinTime = "";
+            string pressMaxSerial = "";
+            string pressMinSerial = "";
             foreach (string str21 in this.projectInfo.currSelectLoggerChanel)
             {
                 string loggerSerial = str21.Split(new char[] { '-' })[1];
@@ -1354,7 +1354,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                     {
                         float num24 = float.Parse(table2.Rows[j][1].ToString());
                         num22 += num24;
-                        num9 += num24;
+                        tempSum += num24;
                         // tempLen is the number of decimals shown: 0 to 2 here, while humidity
                         // takes 0 to 3 and pressure 0 to 4 below. Any other value leaves the cell
                         // unwritten. The formatting rounds and uses the current culture's decimal
@@ -1384,17 +1384,17 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                         // num21 and num20 already hold this channel's running extremes, so
                         // comparing them with the all-channel temperature extremes gives the same
                         // result as comparing the reading itself.
-                        if (num6 > num21)
+                        if (tempMin > num21)
                         {
-                            num6 = num21;
-                            str4 = table2.Rows[j][0].ToString();
-                            str6 = loggerSerial;
+                            tempMin = num21;
+                            tempMinTime = table2.Rows[j][0].ToString();
+                            tempMinSerial = loggerSerial;
                         }
-                        if (num4 < num20)
+                        if (tempMax < num20)
                         {
-                            num4 = num20;
-                            str3 = table2.Rows[j][0].ToString();
-                            str5 = loggerSerial;
+                            tempMax = num20;
+                            tempMaxTime = table2.Rows[j][0].ToString();
+                            tempMaxSerial = loggerSerial;
                         }
                     }
                     this.projectInfo.allLoggeLines += table2.Rows.Count;
@@ -1405,7 +1405,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                     {
                         float num25 = float.Parse(table2.Rows[k][1].ToString());
                         num22 += num25;
-                        num18 += num25;
+                        humiSum += num25;
                         if (this.projectInfo.humiLen == 0)
                         {
                             this.Ds.LoggerValue.Rows[k][num3] = num25.ToString("0");
@@ -1432,17 +1432,17 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                             num20 = num25;
                             str22 = table2.Rows[k][0].ToString();
                         }
-                        if (num11 > num21)
+                        if (humiMin > num21)
                         {
-                            num11 = num21;
-                            str10 = table2.Rows[k][0].ToString();
-                            str12 = loggerSerial;
+                            humiMin = num21;
+                            humiMinTime = table2.Rows[k][0].ToString();
+                            humiMinSerial = loggerSerial;
                         }
-                        if (num10 < num20)
+                        if (humiMax < num20)
                         {
-                            num10 = num20;
-                            str9 = table2.Rows[k][0].ToString();
-                            str11 = loggerSerial;
+                            humiMax = num20;
+                            humiMaxTime = table2.Rows[k][0].ToString();
+                            humiMaxSerial = loggerSerial;
                         }
                     }
                     this.projectInfo.humiallLoggeLines += table2.Rows.Count;
@@ -1453,7 +1453,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                     {
                         float num26 = float.Parse(table2.Rows[m][1].ToString());
                         num22 += num26;
-                        num19 += num26;
+                        pressSum += num26;
                         if (this.projectInfo.pressLen == 0)
                         {
                             this.Ds.LoggerValue.Rows[m][num3] = num26.ToString("0");
@@ -1484,17 +1484,17 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                             num20 = num26;
                             str22 = table2.Rows[m][0].ToString();
                         }
-                        if (num16 > num21)
+                        if (pressMin > num21)
                         {
-                            num16 = num21;
-                            str16 = table2.Rows[m][0].ToString();
-                            str18 = loggerSerial;
+                            pressMin = num21;
+                            pressMinTime = table2.Rows[m][0].ToString();
+                            pressMinSerial = loggerSerial;
                         }
-                        if (num15 < num20)
+                        if (pressMax < num20)
                         {
-                            num15 = num20;
-                            str15 = table2.Rows[m][0].ToString();
-                            str17 = loggerSerial;
+                            pressMax = num20;
+                            pressMaxTime = table2.Rows[m][0].ToString();
+                            pressMaxSerial = loggerSerial;
                         }
                     }
                     this.projectInfo.pressallLoggeLines += table2.Rows.Count;
@@ -1642,15 +1642,12 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             // These are reading-weighted averages over all channels of one kind. For example, 2
             // readings averaging 20 plus 4 averaging 23 give (40 + 92) / 6 = 22, not 21.5. With no
             // readings of a kind the division is 0/0 and yields NaN.
-            num7 = num9 / this.projectInfo.allLoggeLines;
-            num8 = num4 - num6;
-            num13 = num18 / this.projectInfo.humiallLoggeLines;
-            num14 = num10 - num11;
-            num17 = num19 / this.projectInfo.pressallLoggeLines;
-            // num18 still holds the humidity sum until the line above reads it for the humidity
-            // average. From here on it holds the pressure max-min, so keep these two lines in this
-            // order or the humidity average picks up the pressure range.
-            num18 = num15 - num16;
+            tempAvg = tempSum / this.projectInfo.allLoggeLines;
+            tempRange = tempMax - tempMin;
+            humiAvg = humiSum / this.projectInfo.humiallLoggeLines;
+            humiRange = humiMax - humiMin;
+            pressAvg = pressSum / this.projectInfo.pressallLoggeLines;
+            pressRange = pressMax - pressMin;
             DataRow row6 = this.Ds.AllParamTable.NewRow();
             this.Ds.AllParamTable.Rows.Add(row6);
             this.Ds.AllParamTable.Rows[0]["ProjID"] = this.projectInfo.currSeleProjID;
@@ -1658,31 +1655,31 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             this.Ds.AllParamTable.Rows[0]["LoggerNum"] = this.allLoggerNum;
             this.Ds.AllParamTable.Rows[0]["DataAnalysisStartTime"] = this.projectInfo.dataAnalysisRangeStart.ToString();
             this.Ds.AllParamTable.Rows[0]["DataAnalysisEndTime"] = this.projectInfo.dataAnalysisRangeEnd.ToString();
-            this.Ds.AllParamTable.Rows[0]["DataMinValueSerial"] = str6;
-            this.Ds.AllParamTable.Rows[0]["DataMinTime"] = str4;
-            this.Ds.AllParamTable.Rows[0]["DataMaxValueSerial"] = str5;
-            this.Ds.AllParamTable.Rows[0]["DataMaxTime"] = str3;
+            this.Ds.AllParamTable.Rows[0]["DataMinValueSerial"] = tempMinSerial;
+            this.Ds.AllParamTable.Rows[0]["DataMinTime"] = tempMinTime;
+            this.Ds.AllParamTable.Rows[0]["DataMaxValueSerial"] = tempMaxSerial;
+            this.Ds.AllParamTable.Rows[0]["DataMaxTime"] = tempMaxTime;
             // A tempLen outside 0 to 2 writes none of these four cells.
             if (this.projectInfo.tempLen == 0)
             {
-                this.Ds.AllParamTable.Rows[0]["DataMinValue"] = num6.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["DataMaxValue"] = num4.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["DataAvgValue"] = num7.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["DataIncrement"] = num8.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["DataMinValue"] = tempMin.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["DataMaxValue"] = tempMax.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["DataAvgValue"] = tempAvg.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["DataIncrement"] = tempRange.ToString("0");
             }
             else if (this.projectInfo.tempLen == 1)
             {
-                this.Ds.AllParamTable.Rows[0]["DataMinValue"] = num6.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["DataMaxValue"] = num4.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["DataAvgValue"] = num7.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["DataIncrement"] = num8.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["DataMinValue"] = tempMin.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["DataMaxValue"] = tempMax.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["DataAvgValue"] = tempAvg.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["DataIncrement"] = tempRange.ToString("0.0");
             }
             else if (this.projectInfo.tempLen == 2)
             {
-                this.Ds.AllParamTable.Rows[0]["DataMinValue"] = num6.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["DataMaxValue"] = num4.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["DataAvgValue"] = num7.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["DataIncrement"] = num8.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["DataMinValue"] = tempMin.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["DataMaxValue"] = tempMax.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["DataAvgValue"] = tempAvg.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["DataIncrement"] = tempRange.ToString("0.00");
             }
             // Humidity figures are stored under these names as follows. HumidityFluctuationFlag is
             // the serial at the minimum and HumidityFMaxValue its time. HumidityFMinValue is the
@@ -1690,37 +1687,37 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             // the minimum, JudgeResult the maximum, UniformityFlag the average and
             // HumidCenterLoggerSerial the max-min. The export's humidity row reads them back by
             // these names, so change both sides together.
-            this.Ds.AllParamTable.Rows[0]["HumidityFluctuationFlag"] = str12;
-            this.Ds.AllParamTable.Rows[0]["HumidityFMaxValue"] = str10;
-            this.Ds.AllParamTable.Rows[0]["HumidityFMinValue"] = str11;
-            this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_SetValue"] = str9;
+            this.Ds.AllParamTable.Rows[0]["HumidityFluctuationFlag"] = humiMinSerial;
+            this.Ds.AllParamTable.Rows[0]["HumidityFMaxValue"] = humiMinTime;
+            this.Ds.AllParamTable.Rows[0]["HumidityFMinValue"] = humiMaxSerial;
+            this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_SetValue"] = humiMaxTime;
             if (this.projectInfo.humiLen == 0)
             {
-                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = num11.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = num10.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = num13.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = num14.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = humiMin.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = humiMax.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = humiAvg.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = humiRange.ToString("0");
             }
             else if (this.projectInfo.humiLen == 1)
             {
-                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = num11.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = num10.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = num13.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = num14.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = humiMin.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = humiMax.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = humiAvg.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = humiRange.ToString("0.0");
             }
             else if (this.projectInfo.humiLen == 2)
             {
-                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = num11.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = num10.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = num13.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = num14.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = humiMin.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = humiMax.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = humiAvg.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = humiRange.ToString("0.00");
             }
             else if (this.projectInfo.humiLen == 3)
             {
-                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = num11.ToString("0.000");
-                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = num10.ToString("0.000");
-                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = num13.ToString("0.000");
-                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = num14.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuation_ActValue"] = humiMin.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["HumidityFluctuationJudgeResult"] = humiMax.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["HumidityUniformityFlag"] = humiAvg.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["HumidCenterLoggerSerial"] = humiRange.ToString("0.000");
             }
             // Pressure figures are stored under these names as follows. TempFluctuationFlag is the
             // serial at the minimum and TempCenterLoggerSerial its time. TempGaugeNum is the
@@ -1728,44 +1725,44 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             // minimum, TempFluctuation_SetValue the maximum, TempFluctuation_ActValue the average
             // and TempFluctuationJudgeResult the max-min. The export's pressure row reads them by
             // these names.
-            this.Ds.AllParamTable.Rows[0]["TempFluctuationFlag"] = str18;
-            this.Ds.AllParamTable.Rows[0]["TempCenterLoggerSerial"] = str16;
-            this.Ds.AllParamTable.Rows[0]["TempGaugeNum"] = str17;
-            this.Ds.AllParamTable.Rows[0]["TempFMaxValue"] = str15;
+            this.Ds.AllParamTable.Rows[0]["TempFluctuationFlag"] = pressMinSerial;
+            this.Ds.AllParamTable.Rows[0]["TempCenterLoggerSerial"] = pressMinTime;
+            this.Ds.AllParamTable.Rows[0]["TempGaugeNum"] = pressMaxSerial;
+            this.Ds.AllParamTable.Rows[0]["TempFMaxValue"] = pressMaxTime;
             if (this.projectInfo.pressLen == 0)
             {
-                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = num16.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = num15.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = num17.ToString("0");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = num18.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = pressMin.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = pressMax.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = pressAvg.ToString("0");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = pressRange.ToString("0");
             }
             else if (this.projectInfo.pressLen == 1)
             {
-                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = num16.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = num15.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = num17.ToString("0.0");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = num18.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = pressMin.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = pressMax.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = pressAvg.ToString("0.0");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = pressRange.ToString("0.0");
             }
             else if (this.projectInfo.pressLen == 2)
             {
-                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = num16.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = num15.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = num17.ToString("0.00");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = num18.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = pressMin.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = pressMax.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = pressAvg.ToString("0.00");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = pressRange.ToString("0.00");
             }            
             else if (this.projectInfo.pressLen == 3)
             {
-                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = num16.ToString("0.000");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = num15.ToString("0.000");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = num17.ToString("0.000");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = num18.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = pressMin.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = pressMax.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = pressAvg.ToString("0.000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = pressRange.ToString("0.000");
             }                       
             else if (this.projectInfo.pressLen == 4)
             {
-                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = num16.ToString("0.0000");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = num15.ToString("0.0000");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = num17.ToString("0.0000");
-                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = num18.ToString("0.0000");
+                this.Ds.AllParamTable.Rows[0]["TempFMinValue"] = pressMin.ToString("0.0000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_SetValue"] = pressMax.ToString("0.0000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuation_ActValue"] = pressAvg.ToString("0.0000");
+                this.Ds.AllParamTable.Rows[0]["TempFluctuationJudgeResult"] = pressRange.ToString("0.0000");
             }
             this.Ds.AllParamTable.Rows[0]["PressUnit"] = this.projectInfo.currProjPreUnit;
 
