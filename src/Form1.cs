@@ -664,20 +664,19 @@ namespace WirelessRpt
             this.nNeedLineNum = 0;
             string str = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + @"\ZCLOGDAQDB.db";
             SQLiteConnection connection = new SQLiteConnection(str);
-            Dictionary<string, List<string>> dictionary = new Dictionary<string, List<string>>();
-            Dictionary<string, List<string>> dictionary2 = new Dictionary<string, List<string>>();
+            Dictionary<string, List<string>> serialAndSubProbeName = new Dictionary<string, List<string>>();
+            Dictionary<string, List<string>> serialAndSubProbeUnit = new Dictionary<string, List<string>>();
             int currSeleProjID = this.projectInfo.currSeleProjID;
-            string item = null;
-            foreach (string str4 in this.projectInfo.currSelectLoggers)
+            string commandText = null;
+            foreach (string logger in this.projectInfo.currSelectLoggers)
             {
-                string str5;
-                string str3 = str4.Split(new char[] { ' ' })[0];
-                str5 = str4.Split(new char[] { ' ' })[1];
-                if ((str3 == "ZC02TS") || (str3 == "ZC01TS"))
+                string loggerType = logger.Split(new char[] { ' ' })[0];
+                string loggerSerial = logger.Split(new char[] { ' ' })[1];
+                if ((loggerType == "ZC02TS") || (loggerType == "ZC01TS"))
                 {
                     this.currTLoggerNum++;
                 }
-                else if ((str3 == "ZC02TPS") || (str3 == "ZC01TPS"))
+                else if ((loggerType == "ZC02TPS") || (loggerType == "ZC01TPS"))
                 {
                     this.currTPLoggerNum++;
                 }
@@ -685,35 +684,33 @@ namespace WirelessRpt
                 {
                     this.currTHLoggerNum++;
                 }
-                item = "select * from Logger where ProjID = " + currSeleProjID.ToString() + " and LogSerial = @LogSerial order by LogSerial asc";
+                commandText = "select * from Logger where ProjID = " + currSeleProjID.ToString() + " and LogSerial = @LogSerial order by LogSerial asc";
                 DataTable table = new DataTable();
-                SQLiteDataAdapter adapter = new SQLiteDataAdapter(item, connection);
-                adapter.SelectCommand.Parameters.AddWithValue("@LogSerial", str5);
+                SQLiteDataAdapter adapter = new SQLiteDataAdapter(commandText, connection);
+                adapter.SelectCommand.Parameters.AddWithValue("@LogSerial", loggerSerial);
                 adapter.Fill(table);
                 // A logger with no matching row, or more than one, is skipped and adds no lines.
                 if (table.Rows.Count != 1)
                 {
                     continue;
                 }
-                int num2 = int.Parse(table.Rows[0]["SubProbeNum"].ToString());
-                this.nNeedLineNum += num2;
+                int subProbeNum = int.Parse(table.Rows[0]["SubProbeNum"].ToString());
+                this.nNeedLineNum += subProbeNum;
                 // Columns are read by position from select *, so they depend on the Logger table's
                 // column order.
                 this.projectInfo.loggerInfo.Add(new LoggerInfo { LoggerType = table.Rows[0][0].ToString(), LoggerSerial = table.Rows[0][1].ToString(), CollStartTime = table.Rows[0][3].ToString(), CollEndTime = table.Rows[0][4].ToString(), CollInterval = this.projectInfo.collInterval, CalibDate = table.Rows[0][5].ToString(), SubProbeNum = int.Parse(table.Rows[0][7].ToString()) });
-                List<string> list = new List<string>();
-                List<string> list2 = new List<string>();
-                for (int i = 0; i < num2; i++)
+                List<string> subProbeNames = new List<string>();
+                List<string> subProbeUnits = new List<string>();
+                for (int i = 0; i < subProbeNum; i++)
                 {
-                    string str6 = "SubProbeName";
-                    string str7 = "SubProbeUnit";
-                    str6 = str6 + (i + 1).ToString();
-                    str7 = str7 + (i + 1).ToString();
-                    list.Add(table.Rows[0][str6].ToString());
-                    list2.Add(table.Rows[0][str7].ToString());
+                    string nameColumn = "SubProbeName" + (i + 1).ToString();
+                    string unitColumn = "SubProbeUnit" + (i + 1).ToString();
+                    subProbeNames.Add(table.Rows[0][nameColumn].ToString());
+                    subProbeUnits.Add(table.Rows[0][unitColumn].ToString());
                 }
                 // Dictionary.Add throws if the same serial appears twice in the selection.
-                dictionary.Add(str5, list);
-                dictionary2.Add(str5, list2);
+                serialAndSubProbeName.Add(loggerSerial, subProbeNames);
+                serialAndSubProbeUnit.Add(loggerSerial, subProbeUnits);
             }
             // The legend is hidden only when the selection is exactly one temperature-only logger.
             if ((this.currTLoggerNum == 1) && (this.currTHLoggerNum == 0) && (this.currTPLoggerNum == 0))
@@ -725,8 +722,8 @@ namespace WirelessRpt
                 this.tChart1.Legend.Visible = true;
             }
             this.tChart1.Header.Text = this.projectInfo.currSelectProject;
-            this.projectInfo.SerialAndSubProbeName = dictionary;
-            this.projectInfo.SerialAndSubProbeUnit = dictionary2;
+            this.projectInfo.SerialAndSubProbeName = serialAndSubProbeName;
+            this.projectInfo.SerialAndSubProbeUnit = serialAndSubProbeUnit;
             connection.Close();
         }
 
