@@ -524,17 +524,17 @@ namespace WirelessRpt
             // case it is humidity.
             if (this.projectInfo.RptAxisNum == 2)
             {
-                bool flag = false;
+                bool hasPressureLogger = false;
                 string text;
-                foreach (string str3 in this.projectInfo.currSelectLoggers)
+                foreach (string logger in this.projectInfo.currSelectLoggers)
                 {
-                    string str4 = str3.Split(new char[] { ' ' })[0];
-                    if ((str4 == "ZC02TPS") || (str4 == "ZC01TPS"))
+                    string loggerType = logger.Split(new char[] { ' ' })[0];
+                    if ((loggerType == "ZC02TPS") || (loggerType == "ZC01TPS"))
                     {
-                        flag = true;
+                        hasPressureLogger = true;
                     }
                 }
-                if (flag)
+                if (hasPressureLogger)
                 {
                     if (this.projectInfo.currProjPreUnit == "bar")
                     {
@@ -1031,16 +1031,16 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             {
                 this.rightRangeStart.Text = this.tChart1.Axes.Right.MinYValue.ToString();
                 this.rightRangeEnd.Text = this.tChart1.Axes.Right.MaxYValue.ToString();
-                bool flag = false;
-                foreach (string str3 in this.projectInfo.currSelectLoggers)
+                bool hasPressureLogger = false;
+                foreach (string logger in this.projectInfo.currSelectLoggers)
                 {
-                    string str4 = str3.Split(new char[] { ' ' })[0];
-                    if ((str4 == "ZC02TPS") || (str4 == "ZC01TPS"))
+                    string loggerType = logger.Split(new char[] { ' ' })[0];
+                    if ((loggerType == "ZC02TPS") || (loggerType == "ZC01TPS"))
                     {
-                        flag = true;
+                        hasPressureLogger = true;
                     }
                 }
-                if (flag)
+                if (hasPressureLogger)
                 {
                     if (this.projectInfo.currProjPreUnit == "bar")
                     {
@@ -1787,21 +1787,18 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 // The channel list is rebuilt from the chart. A series counts only while Active,
                 // which the legend check boxes toggle. Series titles are "serial-letter", so with
                 // type ZC02THS and series S1-H the entry becomes "ZC02THS-S1-H".
-                foreach (string str in this.projectInfo.currSelectLoggers)
+                foreach (string logger in this.projectInfo.currSelectLoggers)
                 {
-                    string str2;
-                    string str3;
-                    str2 = str.Split(new char[] { ' ' })[0];
-                    str3 = str.Split(new char[] { ' ' })[1];
-                    int num2 = this.tChart1.Series.Count;
-                    for (int i = 0; i < num2; i++)
+                    string loggerType = logger.Split(new char[] { ' ' })[0];
+                    string loggerSerial = logger.Split(new char[] { ' ' })[1];
+                    for (int i = 0; i < this.tChart1.Series.Count; i++)
                     {
                         int index = this.tChart1.Series[i].Title.IndexOf("-");
                         // Substring with IndexOf throws if a title has no hyphen; every title set
                         // in DrawLines has one. The prefix must equal the serial exactly.
-                        if ((str3 == this.tChart1.Series[i].Title.Substring(0, index)) && this.tChart1.Series[i].Active)
+                        if ((loggerSerial == this.tChart1.Series[i].Title.Substring(0, index)) && this.tChart1.Series[i].Active)
                         {
-                            this.projectInfo.currSelectLoggerChanel.Add(str2 + "-" + this.tChart1.Series[i].Title);
+                            this.projectInfo.currSelectLoggerChanel.Add(loggerType + "-" + this.tChart1.Series[i].Title);
                         }
                     }
                 }
@@ -2107,33 +2104,30 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
         private void tChart1_ClickLegend(object sender, MouseEventArgs e)
         {
             this.projectInfo.currSelectLoggerChanel.Clear();
-            bool flag = false;
-            string str = "（Humidity %RH）";
-            foreach (string str2 in this.projectInfo.currSelectLoggers)
+            bool hasPressureChannel = false;
+            string caption = "（Humidity %RH）";
+            foreach (string logger in this.projectInfo.currSelectLoggers)
             {
-                string str3;
-                string str4;
-                str3 = str2.Split(new char[] { ' ' })[0];
-                str4 = str2.Split(new char[] { ' ' })[1];
-                int num2 = this.tChart1.Series.Count;
-                for (int i = 0; i < num2; i++)
+                string loggerType = logger.Split(new char[] { ' ' })[0];
+                string loggerSerial = logger.Split(new char[] { ' ' })[1];
+                for (int i = 0; i < this.tChart1.Series.Count; i++)
                 {
                     int index = this.tChart1.Series[i].Title.IndexOf("-");
-                    if ((str4 == this.tChart1.Series[i].Title.Substring(0, index)) && this.tChart1.Series[i].Active)
+                    if ((loggerSerial == this.tChart1.Series[i].Title.Substring(0, index)) && this.tChart1.Series[i].Active)
                     {
-                        this.projectInfo.currSelectLoggerChanel.Add(str3 + "-" + this.tChart1.Series[i].Title);
+                        this.projectInfo.currSelectLoggerChanel.Add(loggerType + "-" + this.tChart1.Series[i].Title);
                     }
                 }
             }
-            foreach (string str5 in this.projectInfo.currSelectLoggerChanel)
+            foreach (string channel in this.projectInfo.currSelectLoggerChanel)
             {
-                string loggerChaneling = str5.Split(new char[] { '-' })[2];
+                string loggerChaneling = channel.Split(new char[] { '-' })[2];
                 if (loggerChaneling == "P")
                 {
-                    flag = true;
+                    hasPressureChannel = true;
                 }
             }
-            if (flag)
+            if (hasPressureChannel)
             {
                 // A pressure unit other than bar or kPa leaves the unit labels as they were and
                 // the caption at its humidity default.
@@ -2141,22 +2135,22 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 {
                     this.label17.Text = "bar";
                     this.label19.Text = "bar";
-                    str = "（Pressure bar）";
+                    caption = "（Pressure bar）";
                 }
                 else if (this.projectInfo.currProjPreUnit == "kPa")
                 {
                     this.label17.Text = "kPa";
                     this.label19.Text = "kPa";
-                    str = "（Pressure kPa）";
+                    caption = "（Pressure kPa）";
                 }
             }
             else
             {
                 this.label17.Text = "%RH";
                 this.label19.Text = "%RH";
-                str = "（Humidity %RH）";
+                caption = "（Humidity %RH）";
             }
-            this.tChart1.Axes.Right.Title.Caption = str;
+            this.tChart1.Axes.Right.Title.Caption = caption;
         }
 
         protected override void Dispose(bool disposing)
