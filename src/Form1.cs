@@ -38,7 +38,7 @@ namespace WirelessRpt
         private Steema.TeeChart.Tools.CursorTool MouseMove_CursorTool;
         private ContextMenuStrip contexMenuStrip;
         private bool bIsDelete;
-        private Point pi;
+        private Point mouseDownPoint;
         private Point pointRightMenu;
         private ProjInfo projectInfo;
         private int nNeedLineNum;
@@ -780,7 +780,7 @@ namespace WirelessRpt
 
         private void treeView1_MouseDown(object sender, MouseEventArgs e)
         {
-            this.pi = new Point(e.X, e.Y);
+            this.mouseDownPoint = new Point(e.X, e.Y);
         }
 
         private void treeView1_MouseUp(object sender, MouseEventArgs e)
@@ -791,7 +791,7 @@ namespace WirelessRpt
                 this.pointRightMenu = new Point(e.X, e.Y);
                 // The node is looked up at the press point stored by MouseDown, not where the
                 // button was released. With no node there, no menu appears.
-                TreeNode nodeAt = this.treeView1.GetNodeAt(this.pi);
+                TreeNode nodeAt = this.treeView1.GetNodeAt(this.mouseDownPoint);
                 if (nodeAt != null)
                 {
                     // View and Delete act on the right-clicked node, so it becomes the selected one.
@@ -1231,16 +1231,16 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
 
             // This first pass only counts. It finds the channel with the most readings inside the
             // analysis range, so that LoggerValue gets enough rows for any channel. On a tie the
-            // earlier channel wins, because the test is a strict less-than. With no channels, num5
-            // stays 0 and no value rows are made.
-            bool flag7 = true;
-            int num5 = 0;
-            string logger = "";
-            foreach (string strChanel in this.projectInfo.currSelectLoggerChanel)
+            // earlier channel wins, because the test is a strict less-than. With no channels,
+            // maxRowCount stays 0 and no value rows are made.
+            bool isFirstChannel = true;
+            int maxRowCount = 0;
+            string longestSerial = "";
+            foreach (string channel in this.projectInfo.currSelectLoggerChanel)
             {
                 // Each entry is "type-serial-channel" as built by button1_Click and is split on
                 // '-'. Neither the logger type nor the serial may therefore contain a hyphen.
-                string loggerSerial = strChanel.Split(new char[] { '-' })[1];
+                string loggerSerial = channel.Split(new char[] { '-' })[1];
  
                 // The range bounds are spliced in as text and compared with CollTime as text.
                 // CollTime must therefore be stored in the same layout that DateTime.ToString()
@@ -1251,28 +1251,28 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 adapter7.SelectCommand.Parameters.AddWithValue("@LogSerial", loggerSerial);
                 DataTable table7 = new DataTable();
                 adapter7.Fill(table7);
-                if (flag7)
+                if (isFirstChannel)
                 {
-                    num5 = table7.Rows.Count;
-                    logger = loggerSerial;
-                    flag7 = false;
+                    maxRowCount = table7.Rows.Count;
+                    longestSerial = loggerSerial;
+                    isFirstChannel = false;
                 }
-                else if (num5 < table7.Rows.Count)
+                else if (maxRowCount < table7.Rows.Count)
                 {
-                    num5 = table7.Rows.Count;
-                    logger = loggerSerial;
+                    maxRowCount = table7.Rows.Count;
+                    longestSerial = loggerSerial;
                 }
             }
             str2 = "select CollTime from CollData where ProjID = " + this.projectInfo.currSeleProjID.ToString() + " and LogSerial = @LogSerial and CollTime >= '" + this.projectInfo.dataAnalysisRangeStart.ToString() + "'  and CollTime <= '" + this.projectInfo.dataAnalysisRangeEnd.ToString() + "'  order by CollTime asc";
             SQLiteDataAdapter adapter = new SQLiteDataAdapter(str2, str);
-            adapter.SelectCommand.Parameters.AddWithValue("@LogSerial", logger);
+            adapter.SelectCommand.Parameters.AddWithValue("@LogSerial", longestSerial);
             DataTable table = new DataTable();
             adapter.Fill(table);
             // The time column comes from the channel with the most readings in range. Every
             // channel's values below are written by row position, not matched on CollTime. A
             // channel with fewer readings leaves its trailing cells empty, and loggers that
             // sampled at different moments still share a row.
-            for (int i = 0; i < num5; i++)
+            for (int i = 0; i < maxRowCount; i++)
             {
                 DataRow row4 = this.Ds.LoggerValue.NewRow();
                 this.Ds.LoggerValue.Rows.Add(row4);
@@ -1310,10 +1310,10 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
             string pressMinTime = "";
             string pressMaxSerial = "";
             string pressMinSerial = "";
-            foreach (string str21 in this.projectInfo.currSelectLoggerChanel)
+            foreach (string channel in this.projectInfo.currSelectLoggerChanel)
             {
-                string loggerSerial = str21.Split(new char[] { '-' })[1];
-                string loggerChaneling = str21.Split(new char[] { '-' })[2];
+                string loggerSerial = channel.Split(new char[] { '-' })[1];
+                string loggerChaneling = channel.Split(new char[] { '-' })[2];
                 if (loggerChaneling == "T")
                 {
                     this.Ds.LoggerName.Rows[0][num++] = loggerSerial + "-T";
