@@ -137,7 +137,7 @@ namespace WirelessRpt
             this.tChart1.Legend.Visible = true;
             this.tChart1.Legend.ColumnWidthAuto = true;
             this.tChart1.Panel.Brush.Gradient.Visible = false;
-            this.tChart1.BackColor = Color.FromArgb(0xff, 0xff, 0xff, 0xff);
+            this.tChart1.BackColor = Color.White;
             this.tChart1.Walls.Visible = false;
             // There are six vertical cursor slots and two horizontal slots per axis. clearProjInfo
             // and teeChart_Click loop and bound-check with these same sizes, and the arrays must
@@ -935,7 +935,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 // DelUserProject cut the name back out by position. Child text "LogType LogSerial"
                 // is split on a space, so neither part may contain one. Columns 3 and 0 are read
                 // by position from select *.
-                child.Text = DateTime.Parse(dataTable.Rows[i][3].ToString()).ToShortDateString().ToString() + " " + dataTable.Rows[i]["ProjName"].ToString();
+                child.Text = DateTime.Parse(dataTable.Rows[i][3].ToString()).ToShortDateString() + " " + dataTable.Rows[i]["ProjName"].ToString();
                 this.treeView1.Nodes.Add(child);
                 commandText = "select LogType, LogSerial from Logger where ProjID = " + dataTable.Rows[i][0].ToString() + " ";
                 SQLiteDataAdapter adapter2 = new SQLiteDataAdapter(commandText, connection);
@@ -1815,7 +1815,7 @@ private void setChildNodeCheckedState(TreeNode currNode, bool state)
                 sfd.FileName = this.projectInfo.currProjName;
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
-                    string MyFileTargetPath = sfd.FileName.ToString();
+                    string MyFileTargetPath = sfd.FileName;
                     int num3 = this.Ds.LoggerValue.Rows.Count;
                     IWorkbook wk;
                     // The extension picks the format: .xlsx gives an XSSF workbook and .xls an
